@@ -46,15 +46,15 @@ namespace ActionFileProcessor
             // get the extension appended.
             if (name.Length < 5)
             {
-                PathToFile = folder + "\\" + name + ".xml";
+                PathToFile = Path.Combine(folder, name + ".xml");
             }
             else if (!name.Substring(name.Length - 4).Contains(".xml"))
             {
-                PathToFile = folder + "\\" + name + ".xml";
+                PathToFile = Path.Combine(folder, name + ".xml");
             }
             else
             {
-                PathToFile = folder + "\\" + name;
+                PathToFile = Path.Combine(folder, name);
             }
             Data = new NewDataSetGlobalInformation
             {
